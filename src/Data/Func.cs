@@ -1,0 +1,4 @@
+namespace HelpMe.Data
+{
+    public delegate TResult Func<TResult>();
+}

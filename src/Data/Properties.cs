@@ -1,0 +1,11 @@
+namespace HelpMe.Data
+{
+    public static class Properties
+    {
+        public static bool SilentMode { get; private set; }
+
+        static Properties()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace HelpMe.Data
+{
+    public enum eAction
+    {
+        Uninstall = 1,
+        UnInstallWD,
+        Reinstall
+    }
+}

@@ -1,0 +1,9 @@
+namespace HelpMe.Data
+{
+    public enum eHandleErrors
+    {
+        Handle,
+        NotFound,
+        Error
+    }
+}
