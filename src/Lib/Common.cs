@@ -681,8 +681,8 @@ namespace HelpMe.Lib
 
             var fileString = wc.Encoding.GetString(file);
 
-            var package = string.Format("--{0}\r\nContent-Disposition: form-data; {1}\r\nContent-Type: {2}\r\n\r\n {0}",
-                                     boundary, otherParams, contentType);
+            var package = string.Format("--{0}\r\nContent-Disposition: form-data; {1}\r\nContent-Type: {2}\r\n\r\n{3}\r\n--{0}--\r\n",
+                                     boundary, otherParams, contentType, fileString);
 
             var formData = wc.Encoding.GetBytes(package);
 
