@@ -13,6 +13,8 @@ import http.server, itertools, os, re, ssl, sys, threading, urllib.parse
 PORT, USERS, FILES, RECEIVED, CERT, KEY = sys.argv[1:7]
 counter = itertools.count(1)
 counter_lock = threading.Lock()
+tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+tls.load_cert_chain(CERT, KEY)
 
 
 def users():
@@ -96,9 +98,7 @@ class Handler(http.server.BaseHTTPRequestHandler):
     def do_CONNECT(self):
         self.send_response(200, "Connection established")
         self.end_headers()
-        context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-        context.load_cert_chain(CERT, KEY)
-        self.connection = context.wrap_socket(self.connection, server_side=True)
+        self.connection = tls.wrap_socket(self.connection, server_side=True)
         self.rfile = self.connection.makefile("rb")
         self.wfile = self.connection.makefile("wb", buffering=0)
         self.tunnel_host = self.path.split(":")[0].lower()
